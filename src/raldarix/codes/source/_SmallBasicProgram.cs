@@ -7,7 +7,7 @@ internal sealed class _SmallBasicProgram
     private static Microsoft.SmallBasic.Library.Primitive now;
     private static Microsoft.SmallBasic.Library.Primitive ato;
     private static Microsoft.SmallBasic.Library.Primitive a;
-    internal static void _Main()
+    internal static void Main()
     {
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.BeginProgram();
         Microsoft.SmallBasic.Library.GraphicsWindow.Title = ((Microsoft.SmallBasic.Library.Primitive)"パズドラスタミナ計算機");
