@@ -71,7 +71,7 @@ namespace Microsoft.SmallBasic.Library
     }
     public static class TextWindow
     {
-        // The program never writes to the text window, so it is never shown and there is nothing to wait for.
+        // Nothing is written to the text window, so it is never shown.
         public static void PauseIfVisible()
         {
         }

@@ -23,11 +23,11 @@ internal sealed class _SmallBasicProgram
         textbox1 = Microsoft.SmallBasic.Library.Controls.AddTextBox(((Microsoft.SmallBasic.Library.Primitive)40), ((Microsoft.SmallBasic.Library.Primitive)70));
         textbox2 = Microsoft.SmallBasic.Library.Controls.AddTextBox(((Microsoft.SmallBasic.Library.Primitive)40), ((Microsoft.SmallBasic.Library.Primitive)170));
         buttn1 = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)"あと何分?"), ((Microsoft.SmallBasic.Library.Primitive)40), ((Microsoft.SmallBasic.Library.Primitive)250));
-        Microsoft.SmallBasic.Library.Controls.ButtonClicked += new Microsoft.SmallBasic.Library.SmallBasicCallback(ontext);
+        Microsoft.SmallBasic.Library.Controls.ButtonClicked += new Microsoft.SmallBasic.Library.SmallBasicCallback(OnButtonClicked);
         Microsoft.SmallBasic.Library.TextWindow.PauseIfVisible();
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.EndProgram();
     }
-    internal static void ontext()
+    internal static void OnButtonClicked()
     {
         Microsoft.SmallBasic.Library.GraphicsWindow.BrushColor = ((Microsoft.SmallBasic.Library.Primitive)"blue");
         Microsoft.SmallBasic.Library.GraphicsWindow.FillRectangle(((Microsoft.SmallBasic.Library.Primitive)40), ((Microsoft.SmallBasic.Library.Primitive)220), ((Microsoft.SmallBasic.Library.Primitive)200), ((Microsoft.SmallBasic.Library.Primitive)30));
